@@ -26,8 +26,7 @@ public class Aviao : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-        float off = 0;
-        off = Input.acceleration.x;
+        float off = Input.acceleration.x;
         if (!input)
         {
            
